@@ -689,11 +689,19 @@ namespace VegasTools
         bool _pgInitialized = false;
 
         /// <summary>
-        /// The label column width is a private field of the grid's third child control. Reflection
-        /// is the only way to reach it here.
+        /// The label column width is a private field of the grid's third child control, or under
+        /// Mono a fraction of the view's width. Reflection is the only way to reach it here.
         /// </summary>
         private void PgSetLabelWidth(PropertyGrid propertyGrid, int labelWidth)
         {
+            Control view = MonoPropertyGridView(propertyGrid);
+            if (view != null)
+            {
+                MonoSplitterPercent(view).SetValue(view, (double)labelWidth / view.Width);
+                view.Invalidate();
+                _pgInitialized = true;
+                return;
+            }
             Control control = (Control)propertyGrid.Controls[2];
 
             control.GetType().GetField("labelWidth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
@@ -703,9 +711,25 @@ namespace VegasTools
 
         public int PgGetLabelWidth(PropertyGrid propertyGrid)
         {
+            Control view = MonoPropertyGridView(propertyGrid);
+            if (view != null)
+                return (int)Math.Round((double)MonoSplitterPercent(view).GetValue(view) * view.Width);
             Control control = (Control)propertyGrid.Controls[2];
             int labelWidth = (int)control.GetType().GetField("labelWidth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
             return labelWidth;
+        }
+
+        /// <summary>
+        /// Under Mono the grid's view is the first child of its first control; null elsewhere.
+        /// </summary>
+        private static Control MonoPropertyGridView(PropertyGrid propertyGrid)
+        {
+            return Type.GetType("Mono.Runtime") == null ? null : propertyGrid.Controls[0].Controls[0];
+        }
+
+        private static System.Reflection.FieldInfo MonoSplitterPercent(Control view)
+        {
+            return view.GetType().GetField("splitter_percent", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
         }
 
         /// <summary>

@@ -26,5 +26,25 @@ namespace VegasTools.Tests
             Assert.Equal("BorderColor BorderSize BorderBevelAngle", Enabled(BorderType.Beveled));
             Assert.Equal("BorderColor BorderSize BorderAlphaChannel", Enabled(BorderType.Solid));
         }
+        [Fact]
+        public void ChannelSelectionKeepsTheLabelWidthAndSaveSettingsStoresIt()
+        {
+            Host.ClearRegistry();
+            Settings settings = new Settings();
+            settings.LoadSettings(false);
+            using (VideoWallForm form = new VideoWallForm(Host.Project(1, 1), ref settings))
+            {
+                VideoWall wall = Host.Wall(form);
+                wall.AddNewChannel();
+                Assert.Equal(100, wall.PgGetLabelWidth(form.pgVwChannelProperties));
+                wall.AddNewChannel();
+                Host.Call(wall, "PgSetLabelWidth", form.pgVwChannelProperties, 130);
+                Host.Call(wall, "SelectChannel", Host.Channels(form)[0], false);
+                Host.Call(wall, "SelectChannel", Host.Channels(form)[1], false);
+                Assert.Equal(130, wall.PgGetLabelWidth(form.pgVwChannelProperties));
+                form.SaveSettings();
+                Assert.Equal(130, settings.PgLabelWidth);
+            }
+        }
     }
 }
