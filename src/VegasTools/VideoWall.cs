@@ -739,6 +739,9 @@ namespace VegasTools
         private void BindChannelComboBox(VideoWallChannel videoWallChannel)
         {
             _videoWallForm.cbbChannels.DataSource = null;
+            // Mono keeps the list's CurrencyManager, and its position, from the last binding; a
+            // position past the shortened list throws unless it is refreshed.
+            ((CurrencyManager)_videoWallForm.cbbChannels.BindingContext[_channelList]).Refresh();
             _videoWallForm.cbbChannels.DataSource = _channelList;
             _videoWallForm.cbbChannels.DisplayMember = "DisplayName";
 

@@ -10,6 +10,161 @@ namespace VegasTools.Tests
 {
     public class VideoWallTests
     {
+        private static string Bindings(VideoWallForm form)
+        {
+            return string.Join(" ", Host.Channels(form).Select(c => c.TrackNumber + "/" + c.TrackEventNumber));
+        }
+
+        [Fact]
+        public void AddingChannelsBindsTheFirstFreeVideoTrackOrEvent()
+        {
+            Vegas vegas = Host.Project(-1, 2, 1);
+            using (VideoWallForm form = Host.Form(vegas))
+            {
+                form.cbChannelPerEvent.Checked = false;
+                for (int i = 0; i < 3; i++)
+                    Host.Wall(form).AddNewChannel();
+                // A third channel finds no free track and stays unbound.
+                Assert.Equal("2/0 3/0 0/0", Bindings(form));
+            }
+            using (VideoWallForm form = Host.Form(vegas))
+            {
+                form.cbChannelPerEvent.Checked = true;
+                for (int i = 0; i < 3; i++)
+                    Host.Wall(form).AddNewChannel();
+                Assert.Equal("2/1 2/2 3/1", Bindings(form));
+                Assert.Equal(new[] { "Channel 1", "Channel 2", "Channel 3" }, Host.Channels(form).Select(c => c.Name));
+            }
+        }
+
+        private static float[] Corners(VideoEvent videoEvent)
+        {
+            VideoMotionBounds b = videoEvent.VideoMotion.Keyframes[0].Bounds;
+            return new[] { b.TopLeft.X, b.TopLeft.Y, b.TopRight.X, b.TopRight.Y, b.BottomRight.X, b.BottomRight.Y, b.BottomLeft.X, b.BottomLeft.Y };
+        }
+
+        [Fact]
+        public void ApplyFramesBoundEventsAddsBordersAndClearsUnusedEvents()
+        {
+            Vegas vegas = Host.Project(1, 1);
+            VideoEvent bound = vegas.Project.Tracks[0].Events[0];
+            VideoEvent unused = vegas.Project.Tracks[1].Events[0];
+            unused.VideoMotion.Keyframes[0].Rotation = 1;
+            unused.VideoMotion.Keyframes[0].Bounds = new VideoMotionBounds(new VideoMotionVertex(5, 5), new VideoMotionVertex(9, 5), new VideoMotionVertex(9, 9), new VideoMotionVertex(5, 9));
+            unused.Effects.Add(new Effect(vegas.PlugIns.GetChildByName("Sony Border")));
+            Host.Effect("Sharpen", bound.Effects);
+            using (VideoWallForm form = Host.Form(vegas))
+            {
+                form.btnLiveUpdate.Checked = false;
+                Host.Wall(form).ToggleLiveUpdate(false);
+                form.cbChannelPerEvent.Checked = true;
+                form.cbClearUnusedEvents.Checked = true;
+                form.cbbVwBorderType.SelectedItem = "Solid";
+                form.nudVwBorderSize.Value = 0.1m;
+                form.pnlVwBorderColor.BackColor = Color.Red;
+                form.nudVwBorderAlpha.Value = 128;
+                form.nudVwBorderBevelAngle.Value = 45;
+                Host.Wall(form).AddNewChannel();
+                Host.Channels(form)[0].Rotation = 30;
+                Host.Wall(form).Apply();
+                Host.Wall(form).Apply();
+            }
+
+            // A 960x540 tile at 480,270 in a 1920x1080 frame needs a frame twice the size.
+            Assert.Equal(new float[] { -960, -540, 2880, -540, 2880, 1620, -960, 1620 }, Corners(bound));
+            Assert.Equal(Math.PI / 6, bound.VideoMotion.Keyframes[0].Rotation, 6);
+            Effect border = bound.Effects.Single(e => e.PlugIn.Name == "Sony Border");
+            Assert.Equal("GarteRo Border", border.Preset);
+            Assert.True(border.ApplyBeforePanCrop);
+            Assert.Equal(2, bound.Effects.Count);
+
+            Guid classID = vegas.PlugIns.GetChildByName("Sony Border").ClassID;
+            byte[] preset = (byte[])Registry.CurrentUser.OpenSubKey("Software\\DXTransform\\Presets\\{" + classID + "}").GetValue("GarteRo Border");
+            byte[] expected = new byte[] { 2, 0, 0, 0 }
+                .Concat(new[] { 0.1f, 45f, 0f, 0f, 1f, 128 / 255f }.SelectMany(BitConverter.GetBytes)).ToArray();
+            Assert.Equal(expected, preset);
+
+            Assert.Equal(new float[] { 0, 0, 1920, 0, 1920, 1080, 0, 1080 }, Corners(unused));
+            Assert.Equal(0, unused.VideoMotion.Keyframes[0].Rotation);
+            Assert.Empty(unused.Effects);
+        }
+
+        private static string Layout(VideoWallForm form)
+        {
+            return string.Join(" ", Host.Channels(form).Select(c => c.Location.X + "," + c.Location.Y + ":" + c.Size.Width + "x" + c.Size.Height + "@" + c.Rotation + (c.BorderType == BorderType.None ? "" : "b")));
+        }
+
+        [Fact]
+        public void EachPresetBuildsItsChannels()
+        {
+            using (VideoWallForm form = Host.Form(Host.Project(1, 1, 1, 1)))
+            {
+                form.cbVwConfirmBuildingPreset.Checked = false;
+                VideoWall wall = Host.Wall(form);
+                BorderDef border = new BorderDef { BorderType = BorderType.Solid, BorderSize = 0.01m, BorderColor = Color.Black, BorderAlpha = 255, BorderBevelAngle = 325 };
+
+                wall.BuildPreset("rowscolumns", new object[] { 2, 3, true, null }, border);
+                Assert.Equal("0,0:640x540@0b 640,0:640x540@0b 1280,0:640x540@0b 0,540:640x540@0b 640,540:640x540@0b 1280,540:640x540@0b", Layout(form));
+                wall.BuildPreset("fullwidthrows", new object[] { 3, 0, false, null }, border);
+                Assert.Equal("0,-720:1920x1080@0b 0,-360:1920x1080@0b 0,0:1920x1080@0b", Layout(form));
+                wall.BuildPreset("fullheightcolumns", new object[] { 4, 0, false, null }, border);
+                Assert.Equal("-1440,0:1920x1080@0b -960,0:1920x1080@0b -480,0:1920x1080@0b 0,0:1920x1080@0b", Layout(form));
+                wall.BuildPreset("pip", new object[] { 0, 0, false, "Bottom Right" }, border);
+                Assert.Equal("1242,698:640x360@0b 0,0:1920x1080@0", Layout(form));
+                wall.BuildPreset("largepip", new object[] { 10, 0, false, null }, border);
+                Assert.Equal("192,108:1536x864@0b 0,0:1920x1080@0", Layout(form));
+                wall.BuildPreset("dallas", new object[] { 0, 0, false, null }, border);
+                Assert.Equal("-1655,0:2133x1200@-5b 1442,0:2133x1200@5b 0,0:2133x1200@0", Layout(form));
+            }
+        }
+
+        [Fact]
+        public void ASavedWallLoadsBackEqual()
+        {
+            using (VideoWallForm form = Host.Form(Host.Project(1, 1)))
+            {
+                VideoWall wall = Host.Wall(form);
+                wall.AddChannel(new VideoWallChannelProperties { Size = new Size(700, 400), Location = new Point(-20, 35), Rotation = -12, BorderType = BorderType.Beveled, BorderSize = 0.25m, BorderColor = Color.FromArgb(18, 52, 86), BorderAlpha = 77, BorderBevelAngle = 12.5m });
+                Host.Channels(form)[0].MaintainAspectRatio = false;
+                Host.Channels(form)[0].Name = "Left";
+                wall.AddChannel(new VideoWallChannelProperties { Size = new Size(960, 540), Location = new Point(960, 0) });
+
+                // The rows are written and read the way SaveVideoWall and LoadVideoWall do.
+                VideoWallData saved = new VideoWallData();
+                foreach (VideoWallChannel channel in Host.Channels(form))
+                {
+                    VideoWallData.ChannelsRow row = saved.Channels.NewChannelsRow();
+                    row.Name = channel.Name;
+                    row.TrackEventNumber = channel.TrackEventNumber;
+                    row.TrackNumber = channel.TrackNumber;
+                    row.Height = channel.Size.Height;
+                    row.Width = channel.Size.Width;
+                    row.X = channel.Location.X;
+                    row.Y = channel.Location.Y;
+                    row.MaintainAspectRatio = Convert.ToByte(channel.MaintainAspectRatio);
+                    row.Rotation = channel.Rotation;
+                    row.BorderType = channel.BorderType.ToString();
+                    row.BorderSize = channel.BorderSize;
+                    row.BorderColor = ColorTranslator.ToHtml(channel.BorderColor);
+                    row.BorderAlphaChannel = channel.BorderAlphaChannel;
+                    row.BorderBevelAngle = channel.BorderBevelAngle;
+                    saved.Channels.AddChannelsRow(row);
+                }
+                StringWriter xml = new StringWriter();
+                saved.WriteXml(xml, System.Data.XmlWriteMode.IgnoreSchema);
+                VideoWallData loaded = new VideoWallData();
+                loaded.ReadXml(new StringReader(xml.ToString()), System.Data.XmlReadMode.InferSchema);
+
+                Assert.Equal(2, loaded.Channels.Rows.Count);
+                VideoWallData.ChannelsRow first = loaded.Channels.Cast<VideoWallData.ChannelsRow>().First();
+                Assert.Equal(new object[] { "Left", 1, 1, 700, 400, -20, 35, (byte)0, -12, "Beveled", 0.25m, "#123456", 77, 12.5m },
+                    new object[] { first.Name, first.TrackNumber, first.TrackEventNumber, first.Width, first.Height, first.X, first.Y, first.MaintainAspectRatio, first.Rotation, first.BorderType, first.BorderSize, first.BorderColor, first.BorderAlphaChannel, first.BorderBevelAngle });
+                VideoWallData.ChannelsRow second = loaded.Channels.Cast<VideoWallData.ChannelsRow>().Last();
+                Assert.Equal(new object[] { "Channel 2", 2, 1, 960, 540, 960, 0, (byte)1 },
+                    new object[] { second.Name, second.TrackNumber, second.TrackEventNumber, second.Width, second.Height, second.X, second.Y, second.MaintainAspectRatio });
+            }
+        }
+
         [Fact]
         public void ThePropertyGridEnablesBorderFieldsByBorderType()
         {
@@ -26,6 +181,7 @@ namespace VegasTools.Tests
             Assert.Equal("BorderColor BorderSize BorderBevelAngle", Enabled(BorderType.Beveled));
             Assert.Equal("BorderColor BorderSize BorderAlphaChannel", Enabled(BorderType.Solid));
         }
+
         [Fact]
         public void ChannelSelectionKeepsTheLabelWidthAndSaveSettingsStoresIt()
         {
