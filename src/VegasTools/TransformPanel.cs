@@ -72,7 +72,11 @@ namespace VegasTools
             Rectangle bounds = Bounds;
             bounds.Inflate(TransformFrame.HandleSize, TransformFrame.HandleSize);
             _transformFrame.Bounds = bounds;
-            _transformFrame.BringToFront();
+            // Right behind the tile, so that the tile covers the frame's middle.
+            int index = Parent.Controls.GetChildIndex(this);
+            if (Parent.Controls.GetChildIndex(_transformFrame) < index)
+                index--;
+            Parent.Controls.SetChildIndex(_transformFrame, index + 1);
         }
 
         /// <summary>

@@ -106,8 +106,10 @@ namespace VegasTools
             float previewDisplayRatio = GetPreviewDisplayRatio();
 
             int stuffPanelHeight = 30;
-            int containerHeight = _container.Panel1.Height - stuffPanelHeight;
-            int containerWidth = _container.Panel1.Width;
+            // Size rather than Width and Height: Mono's splitter panel reports those as 0 until it is
+            // shown.
+            int containerHeight = _container.Panel1.Size.Height - stuffPanelHeight;
+            int containerWidth = _container.Panel1.Size.Width;
             int margin = 15;
             float panelHeight = containerWidth - margin;
             float panelWidth = panelHeight / previewDisplayRatio;

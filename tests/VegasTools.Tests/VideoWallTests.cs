@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Microsoft.Win32;
 using ScriptPortal.Vegas;
 using Xunit;
@@ -162,6 +163,61 @@ namespace VegasTools.Tests
                 VideoWallData.ChannelsRow second = loaded.Channels.Cast<VideoWallData.ChannelsRow>().Last();
                 Assert.Equal(new object[] { "Channel 2", 2, 1, 960, 540, 960, 0, (byte)1 },
                     new object[] { second.Name, second.TrackNumber, second.TrackEventNumber, second.Width, second.Height, second.X, second.Y, second.MaintainAspectRatio });
+            }
+        }
+
+        private static void Mouse(Control control, string method, int x, int y)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        [Fact]
+        public void TilesMoveAndResizeByMouseAndKeysAndCommitOnRelease()
+        {
+            using (VideoWallForm form = Host.Form(Host.Project(1)))
+            {
+                Host.Wall(form).AddNewChannel();
+                VideoWallChannel channel = Host.Channels(form)[0];
+                TransformPanel tile = channel.ChannelPanel;
+                double scale = tile.Parent.Width / 1920.0;
+                Point start = tile.Location;
+
+                Mouse(tile, "OnMouseDown", 5, 5);
+                Mouse(tile, "OnMouseMove", 15, 10);
+                Assert.Equal(new Point(480, 270), channel.Location);
+                Mouse(tile, "OnMouseUp", 15, 10);
+                Assert.Equal(new Point(start.X + 10, start.Y + 5), tile.Location);
+                Assert.Equal(new Point((int)Math.Round((start.X + 10) / scale), (int)Math.Round((start.Y + 5) / scale)), channel.Location);
+
+                // The bottom right corner of the frame, dragged 30 pixels right with the ratio locked.
+                tile.LockAspectRatio(true);
+                Size size = tile.Size;
+                TransformFrame frame = tile.TransformFrame;
+                Assert.Equal(Rectangle.Inflate(tile.Bounds, TransformFrame.HandleSize, TransformFrame.HandleSize), frame.Bounds);
+                Assert.Equal(tile.Parent.Controls.GetChildIndex(tile) + 1, tile.Parent.Controls.GetChildIndex(frame));
+                Mouse(frame, "OnMouseDown", frame.Width - 2, frame.Height - 2);
+                Mouse(frame, "OnMouseMove", frame.Width + 28, frame.Height - 2);
+                Mouse(frame, "OnMouseUp", frame.Width - 2, frame.Height - 2);
+                Assert.Equal(new Size(size.Width + 30, (int)Math.Round((size.Width + 30) * (double)size.Height / size.Width)), tile.Size);
+                Assert.Equal((int)Math.Round(tile.Width / scale), channel.Size.Width);
+                Assert.Equal(Rectangle.Inflate(tile.Bounds, TransformFrame.HandleSize, TransformFrame.HandleSize), frame.Bounds);
+
+                tile.SnapToGrid = true;
+                tile.HSnapInterval = 10;
+                tile.VSnapInterval = 10;
+                Mouse(tile, "OnMouseDown", 5, 5);
+                Mouse(tile, "OnMouseMove", 12, 9);
+                Mouse(tile, "OnMouseUp", 12, 9);
+                Assert.Equal(0, tile.Left % 10);
+                Assert.Equal(0, tile.Top % 10);
+                int left = tile.Left;
+                tile.ProcessKey(new KeyEventArgs(Keys.Left));
+                Assert.Equal(left - 10, tile.Left);
+                tile.SnapToGrid = false;
+                tile.ProcessKey(new KeyEventArgs(Keys.Down));
+                Assert.Equal(left - 10, tile.Left);
+                Assert.Equal(1, tile.Top % 10);
             }
         }
 
