@@ -116,6 +116,9 @@ namespace VegasTools {
 			_settings = settings;
 			_vegas = vegas;
 			InitializeComponent();
+			// Arrow keys are input keys for the focus button, so they reach the dock's key preview
+			// instead of moving the focus.
+			btnFocusStealer.PreviewKeyDown += delegate( object sender, PreviewKeyDownEventArgs e ) { e.IsInputKey |= e.KeyCode >= Keys.Left && e.KeyCode <= Keys.Down; };
 
 			_vegas.ProjectOpened += new EventHandler( _vegas_ProjectOpened );
             _videowall = new VideoWall( _vegas, this, ref _settings );
@@ -1569,6 +1572,8 @@ namespace VegasTools {
             _settings.NewChannelBorderType = (BorderType)Enum.Parse(typeof(BorderType), cbbVwBorderType.SelectedItem.ToString());
             _settings.NewChannelBorderSize = nudVwBorderSize.Value;
             _settings.NewChannelBorderColor = pnlVwBorderColor.BackColor;
+            _settings.NewChannelBorderAlpha = (int)nudVwBorderAlpha.Value;
+            _settings.NewChannelBorderBevelAngle = nudVwBorderBevelAngle.Value;
 			_settings.DoLiveUpdate = btnLiveUpdate.Checked;
 			_settings.ClearUnusedEvents = cbClearUnusedEvents.Checked;
 			_settings.CreateChannelPerEvent = cbChannelPerEvent.Checked;
@@ -1611,6 +1616,8 @@ namespace VegasTools {
             cbbVwBorderType.SelectedItem = _settings.NewChannelBorderType.ToString();
             nudVwBorderSize.Value = _settings.NewChannelBorderSize;
             pnlVwBorderColor.BackColor = _settings.NewChannelBorderColor;
+            nudVwBorderAlpha.Value = _settings.NewChannelBorderAlpha;
+            nudVwBorderBevelAngle.Value = _settings.NewChannelBorderBevelAngle;
 
 			// A stored colour the panel cannot take (BackColor rejects transparent colours) falls
 			// back to the built-in default, which is also written back into settings.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -8,6 +9,63 @@ using ScriptPortal.Vegas;
 
 namespace VegasTools
 {
+    /// <summary>
+    /// The module the host loads. It offers two commands: "VideoWall" docks a VideoWallForm in
+    /// the host and "Vegas Tools" opens a ToolForm; both keep their settings in the registry.
+    /// </summary>
+    public class VideoWallPlugIn : ICustomCommandModule
+    {
+        private Vegas _vegas;
+        private CustomCommand _videoWallCommand = new CustomCommand("VideoWall");
+        private CustomCommand _toolsCommand = new CustomCommand("Vegas Tools");
+
+        public void InitializeModule(Vegas vegas)
+        {
+            _vegas = vegas;
+            _videoWallCommand.Invoked += VideoWallInvoked;
+            _toolsCommand.Invoked += ToolsInvoked;
+        }
+
+        public ICollection GetCustomCommands()
+        {
+            return new CustomCommand[] { _videoWallCommand, _toolsCommand };
+        }
+
+        /// <summary>
+        /// An open VideoWall dock is brought forward rather than opened twice. The settings are
+        /// written back when the dock closes.
+        /// </summary>
+        void VideoWallInvoked(object sender, EventArgs e)
+        {
+            if (_vegas.ActivateDockView("VideoWall"))
+                return;
+            Settings settings = new Settings();
+            settings.LoadSettings(false);
+            VideoWallForm form = new VideoWallForm(_vegas, ref settings);
+            form.TopLevel = false;
+            form.FormBorderStyle = FormBorderStyle.None;
+            form.Dock = DockStyle.Fill;
+            DDockableControl dock = new DDockableControl("VideoWall");
+            dock.SetKeyHandler(form.HandleKeys);
+            dock.Controls.Add(form);
+            form.Show();
+            dock.Closed += delegate
+            {
+                form.SaveSettings();
+                settings.SaveSettings();
+            };
+            _vegas.LoadDockView(dock);
+        }
+
+        void ToolsInvoked(object sender, EventArgs e)
+        {
+            ToolForm form = new ToolForm(_vegas);
+            form.LoadSettings();
+            form.FormClosed += delegate { form.SaveSettings(); };
+            form.Show();
+        }
+    }
+
     // Derived from DockableControl to get access to the ProcessKeyPreview function
     class DDockableControl: DockableControl
     {

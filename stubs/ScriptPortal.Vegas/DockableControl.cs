@@ -1,5 +1,6 @@
 // Stand-in for the host editor's scripting API (ScriptPortal.Vegas), which can't be had here:
 // the panel that the host docks in its window.
+using System;
 using System.Windows.Forms;
 
 namespace ScriptPortal.Vegas
@@ -12,5 +13,13 @@ namespace ScriptPortal.Vegas
         }
 
         public string InstanceName { get; }
+
+        public event EventHandler Closed;
+
+        /// <summary>Called by the host when the user closes the dock view.</summary>
+        public void Close()
+        {
+            Closed?.Invoke(this, EventArgs.Empty);
+        }
     }
 }

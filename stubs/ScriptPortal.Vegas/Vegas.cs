@@ -2,6 +2,7 @@
 // plain data holders with only the members that VegasTools calls.
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using Microsoft.Win32;
 
 namespace ScriptPortal.Vegas
@@ -10,6 +11,8 @@ namespace ScriptPortal.Vegas
     {
         public Project Project { get; set; } = new Project();
         public PlugIns PlugIns { get; } = new PlugIns();
+        /// <summary>The dock views handed to the host and not closed yet.</summary>
+        public List<DockableControl> DockViews { get; } = new List<DockableControl>();
 
         public event EventHandler ProjectOpened;
         public event EventHandler TrackEventStateChanged;
@@ -17,6 +20,24 @@ namespace ScriptPortal.Vegas
         public event EventHandler MediaPoolChanged;
         public event EventHandler TrackEventCountChanged;
         public event EventHandler TrackCountChanged;
+
+        public void LoadDockView(DockableControl dock)
+        {
+            DockViews.Add(dock);
+            dock.Closed += delegate { DockViews.Remove(dock); };
+        }
+
+        /// <summary>Brings an open dock view forward; false when none has that name.</summary>
+        public bool ActivateDockView(string instanceName)
+        {
+            DockableControl dock = DockViews.Find(view => view.InstanceName == instanceName);
+            if (dock == null)
+                return false;
+            Form window = dock.FindForm();
+            if (window != null)
+                window.Activate();
+            return true;
+        }
 
         /// <summary>Raised by the host once a project is open.</summary>
         public void OnProjectOpened()
