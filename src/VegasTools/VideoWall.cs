@@ -190,7 +190,6 @@ namespace VegasTools
                 {
                     channel.Selected = false;
                     channel.ChannelPanel.Deactivate();
-                    _videoWallForm.pgVwChannelProperties.PropertyValueChanged -= _pgChannelProperties_PropertyValueChanged;
                 }
             }
 

@@ -290,7 +290,8 @@ namespace VegasTools
         /// </summary>
         public void PropertyValueChanged(PropertyValueChangedEventArgs e)
         {
-            this._isChanged = !(e.ChangedItem.Value.Equals(e.OldValue));
+            // Mono's grid passes the new value as OldValue, and raises the event only for a change.
+            this._isChanged = !(e.ChangedItem.Value.Equals(e.OldValue)) || Type.GetType("Mono.Runtime") != null;
             // Name is not in the list, so renaming alone never sets this flag.
             this._needUpdatePropertyIsChanged = this._isChanged && this._needUpdateProperties.ToString().Contains(e.ChangedItem.Label);
 

@@ -258,5 +258,39 @@ namespace VegasTools.Tests
                 Assert.Equal(130, settings.PgLabelWidth);
             }
         }
+
+        /// <summary>Sets a grid row the way Mono's grid does when the user types a value and presses Enter.</summary>
+        private static void GridEdit(PropertyGrid grid, string label, string text)
+        {
+            GridItem root = grid.SelectedGridItem;
+            while (root.Parent != null)
+                root = root.Parent;
+            GridItem item = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).Single(i => i.Label == label);
+            // The text box holds what the user typed; Enter hands its text to TrySetEntry.
+            Control view = grid.Controls[0].Controls[0];
+            grid.SelectedGridItem = item;
+            Host.Get<TextBox>(Host.Get<Control>(view, "grid_textbox"), "textbox").Text = text;
+            Host.Call(view, "TrySetEntry", item, text);
+        }
+
+        [Fact]
+        public void AGridEditOfTheSelectedChannelRenamesItAndUpdatesItsEvent()
+        {
+            Vegas vegas = Host.Project(2);
+            using (VideoWallForm form = Host.Form(vegas))
+            {
+                form.cbChannelPerEvent.Checked = true;
+                VideoWall wall = Host.Wall(form);
+                wall.AddNewChannel();
+                wall.AddNewChannel();
+                VideoWallChannel first = Host.Channels(form)[0];
+                Host.Call(wall, "SelectChannel", first, false);
+                GridEdit(form.pgVwChannelProperties, "Name", "Left");
+                GridEdit(form.pgVwChannelProperties, "Rotation", "30");
+                Assert.Equal("Left - Track 1", form.cbbChannels.Text);
+                Assert.StartsWith("Left", first.ChannelPanel.Description);
+            }
+            Assert.Equal(Math.PI / 6, vegas.Project.Tracks[0].Events[0].VideoMotion.Keyframes[0].Rotation, 6);
+        }
     }
 }
