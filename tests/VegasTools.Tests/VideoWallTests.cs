@@ -122,6 +122,8 @@ namespace VegasTools.Tests
         [Fact]
         public void ASavedWallLoadsBackEqual()
         {
+            // Saving forces the .xml extension.
+            string path = Path.Combine(Path.GetTempPath(), "wall" + Guid.NewGuid().ToString("N"));
             using (VideoWallForm form = Host.Form(Host.Project(1, 1)))
             {
                 VideoWall wall = Host.Wall(form);
@@ -130,40 +132,21 @@ namespace VegasTools.Tests
                 Host.Channels(form)[0].Name = "Left";
                 wall.AddChannel(new VideoWallChannelProperties { Size = new Size(960, 540), Location = new Point(960, 0) });
 
-                // The rows are written and read the way SaveVideoWall and LoadVideoWall do.
-                VideoWallData saved = new VideoWallData();
-                foreach (VideoWallChannel channel in Host.Channels(form))
-                {
-                    VideoWallData.ChannelsRow row = saved.Channels.NewChannelsRow();
-                    row.Name = channel.Name;
-                    row.TrackEventNumber = channel.TrackEventNumber;
-                    row.TrackNumber = channel.TrackNumber;
-                    row.Height = channel.Size.Height;
-                    row.Width = channel.Size.Width;
-                    row.X = channel.Location.X;
-                    row.Y = channel.Location.Y;
-                    row.MaintainAspectRatio = Convert.ToByte(channel.MaintainAspectRatio);
-                    row.Rotation = channel.Rotation;
-                    row.BorderType = channel.BorderType.ToString();
-                    row.BorderSize = channel.BorderSize;
-                    row.BorderColor = ColorTranslator.ToHtml(channel.BorderColor);
-                    row.BorderAlphaChannel = channel.BorderAlphaChannel;
-                    row.BorderBevelAngle = channel.BorderBevelAngle;
-                    saved.Channels.AddChannelsRow(row);
-                }
-                StringWriter xml = new StringWriter();
-                saved.WriteXml(xml, System.Data.XmlWriteMode.IgnoreSchema);
-                VideoWallData loaded = new VideoWallData();
-                loaded.ReadXml(new StringReader(xml.ToString()), System.Data.XmlReadMode.InferSchema);
-
-                Assert.Equal(2, loaded.Channels.Rows.Count);
-                VideoWallData.ChannelsRow first = loaded.Channels.Cast<VideoWallData.ChannelsRow>().First();
-                Assert.Equal(new object[] { "Left", 1, 1, 700, 400, -20, 35, (byte)0, -12, "Beveled", 0.25m, "#123456", 77, 12.5m },
-                    new object[] { first.Name, first.TrackNumber, first.TrackEventNumber, first.Width, first.Height, first.X, first.Y, first.MaintainAspectRatio, first.Rotation, first.BorderType, first.BorderSize, first.BorderColor, first.BorderAlphaChannel, first.BorderBevelAngle });
-                VideoWallData.ChannelsRow second = loaded.Channels.Cast<VideoWallData.ChannelsRow>().Last();
-                Assert.Equal(new object[] { "Channel 2", 2, 1, 960, 540, 960, 0, (byte)1 },
-                    new object[] { second.Name, second.TrackNumber, second.TrackEventNumber, second.Width, second.Height, second.X, second.Y, second.MaintainAspectRatio });
+                Host.AnswerDialogs(path, wall.SaveVideoWall);
             }
+            Assert.True(File.Exists(path + ".xml"));
+            using (VideoWallForm form = Host.Form(Host.Project(1, 1)))
+            {
+                Host.AnswerDialogs(path + ".xml", Host.Wall(form).LoadVideoWall);
+                Assert.Equal(2, Host.Channels(form).Length);
+                VideoWallChannel first = Host.Channels(form)[0];
+                Assert.Equal(new object[] { "Left", 1, 1, new Size(700, 400), new Point(-20, 35), false, -12, BorderType.Beveled, 0.25m, Color.FromArgb(18, 52, 86).ToArgb(), 77, 12.5m },
+                    new object[] { first.Name, first.TrackNumber, first.TrackEventNumber, first.Size, first.Location, first.MaintainAspectRatio, first.Rotation, first.BorderType, first.BorderSize, first.BorderColor.ToArgb(), first.BorderAlphaChannel, first.BorderBevelAngle });
+                VideoWallChannel second = Host.Channels(form)[1];
+                Assert.Equal(new object[] { "Channel 2", 2, 1, new Size(960, 540), new Point(960, 0), true },
+                    new object[] { second.Name, second.TrackNumber, second.TrackEventNumber, second.Size, second.Location, second.MaintainAspectRatio });
+            }
+            File.Delete(path + ".xml");
         }
 
         private static void Mouse(Control control, string method, int x, int y)
