@@ -60,6 +60,7 @@ namespace VegasTools
 		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
 		protected override void Dispose(bool disposing)
 		{
+			_vegas.ProjectOpened -= new EventHandler(_vegas_ProjectOpened);
 			if (disposing && (components != null))
 			{
 				components.Dispose();
@@ -169,7 +170,8 @@ namespace VegasTools
 		{	
 		    using(new UndoBlock(enable?"Enable Video Effects":"Disable Video Effects"))
 		    for(int i = indexBegin; i <= indexEnd; i ++)
-		        ((EffectListViewItem)lvwSelectedVideoEffects.Items[i]).Effect.VideoEffect.Bypass = lvwSelectedVideoEffects.Items[i].Selected && !enable;
+		        if(lvwSelectedVideoEffects.Items[i].Selected)
+		            ((EffectListViewItem)lvwSelectedVideoEffects.Items[i]).Effect.VideoEffect.Bypass = !enable;
 			LoadEffects();
 		}
 		

@@ -45,10 +45,12 @@ namespace VegasTools
         {
             ArrayList vegasEffectList = new ArrayList();
 
-            // Track and event effects share one pass over tracks, so track effects and event
-            // effects end up interleaved per track in the result.
+            // Track and event effects share one pass over the video tracks, so track effects and
+            // event effects end up interleaved per track in the result.
             foreach (Track vgTrack in _vegas.Project.Tracks)
             {
+                if (!vgTrack.IsVideo())
+                    continue;
                 if (VegasEffect.ContainsVegasEffect(effectsLevel, VegasEffect.EffectLevel.Track))
                 {
                     foreach (Effect vgEffect in vgTrack.Effects)
@@ -64,8 +66,6 @@ namespace VegasTools
 
                 if (VegasEffect.ContainsVegasEffect(effectsLevel, VegasEffect.EffectLevel.Event))
                 {
-                    // Every event is cast to VideoEvent here, so a project holding audio tracks
-                    // will throw when those events are reached.
                     foreach (VideoEvent vgEvent in vgTrack.Events)
                     {
                         foreach (Effect vgEffect in vgEvent.Effects)
@@ -136,6 +136,8 @@ namespace VegasTools
             {
                 foreach (Track vgTrack in _vegas.Project.Tracks)
                 {
+                    if (!vgTrack.IsVideo())
+                        continue;
                     foreach (VideoEvent vgEvent in vgTrack.Events)
                     {
                         // Iterating the caller's list rather than the event's Effects avoids

@@ -106,11 +106,12 @@ namespace HostRunner
                         effects = track.Effects;
                         break;
                     case "event":
-                        if (track == null || !track.IsVideo())
-                            throw new FormatException(where + "an event belongs on a video track");
-                        VideoEvent videoEvent = new VideoEvent(project.Video.Width, project.Video.Height) { Selected = selected };
-                        track.Events.Add(videoEvent);
-                        effects = videoEvent.Effects;
+                        if (track == null)
+                            throw new FormatException(where + "an event belongs on a track");
+                        TrackEvent trackEvent = track.IsVideo() ? new VideoEvent(project.Video.Width, project.Video.Height) : (TrackEvent)new AudioEvent();
+                        trackEvent.Selected = selected;
+                        track.Events.Add(trackEvent);
+                        effects = trackEvent.Effects;
                         break;
                     case "media":
                         Media media = new Media { Selected = selected };
@@ -148,7 +149,7 @@ namespace HostRunner
             {
                 foreach (Effect effect in track.Effects)
                     Console.WriteLine("track " + (track.Index + 1) + " effect " + effect.Description + ": bypass " + effect.Bypass);
-                foreach (VideoEvent videoEvent in track.Events)
+                foreach (VideoEvent videoEvent in track.Events.OfType<VideoEvent>())
                 {
                     VideoMotionKeyframe key = videoEvent.VideoMotion.Keyframes[0];
                     Console.WriteLine("track " + (track.Index + 1) + " event " + (videoEvent.Index + 1) + ": bounds "

@@ -33,16 +33,28 @@ namespace ScriptPortal.Vegas
         }
     }
 
-    public class TrackEvents : List<VideoEvent>
+    public class TrackEvents : List<TrackEvent>
     {
-        public new void Add(VideoEvent videoEvent)
+        public new void Add(TrackEvent trackEvent)
         {
-            videoEvent.Index = Count;
-            base.Add(videoEvent);
+            trackEvent.Index = Count;
+            base.Add(trackEvent);
         }
     }
 
-    public class VideoEvent
+    /// <summary>An event on a track: a VideoEvent on a video track, an AudioEvent on an audio track.</summary>
+    public class TrackEvent
+    {
+        public int Index { get; internal set; }
+        public bool Selected { get; set; }
+        public Effects Effects { get; } = new Effects();
+    }
+
+    public class AudioEvent : TrackEvent
+    {
+    }
+
+    public class VideoEvent : TrackEvent
     {
         /// <summary>The event's pan/crop starts with one keyframe framing the whole picture.</summary>
         public VideoEvent(int width, int height)
@@ -54,10 +66,7 @@ namespace ScriptPortal.Vegas
             });
         }
 
-        public int Index { get; internal set; }
-        public bool Selected { get; set; }
         public bool MaintainAspectRatio { get; set; } = true;
-        public Effects Effects { get; } = new Effects();
         public VideoMotion VideoMotion { get; } = new VideoMotion();
     }
 

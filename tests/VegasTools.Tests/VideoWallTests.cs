@@ -48,8 +48,8 @@ namespace VegasTools.Tests
         public void ApplyFramesBoundEventsAddsBordersAndClearsUnusedEvents()
         {
             Vegas vegas = Host.Project(1, 1);
-            VideoEvent bound = vegas.Project.Tracks[0].Events[0];
-            VideoEvent unused = vegas.Project.Tracks[1].Events[0];
+            VideoEvent bound = (VideoEvent)vegas.Project.Tracks[0].Events[0];
+            VideoEvent unused = (VideoEvent)vegas.Project.Tracks[1].Events[0];
             unused.VideoMotion.Keyframes[0].Rotation = 1;
             unused.VideoMotion.Keyframes[0].Bounds = new VideoMotionBounds(new VideoMotionVertex(5, 5), new VideoMotionVertex(9, 5), new VideoMotionVertex(9, 9), new VideoMotionVertex(5, 9));
             unused.Effects.Add(new Effect(vegas.PlugIns.GetChildByName("Sony Border")));
@@ -273,7 +273,7 @@ namespace VegasTools.Tests
                 Assert.Equal("Left - Track 1", form.cbbChannels.Text);
                 Assert.StartsWith("Left", first.ChannelPanel.Description);
             }
-            Assert.Equal(Math.PI / 6, vegas.Project.Tracks[0].Events[0].VideoMotion.Keyframes[0].Rotation, 6);
+            Assert.Equal(Math.PI / 6, ((VideoEvent)vegas.Project.Tracks[0].Events[0]).VideoMotion.Keyframes[0].Rotation, 6);
         }
     }
 }
