@@ -27,8 +27,8 @@ namespace VegasTools
             byte[] border = BorderData(borderType, borderSize, borderColor, borderAlphaChannel, borderBevelAngle);
 
             String subKey = "Software\\DXTransform\\Presets\\{" + borderClassID.ToString() + "}";
-            // OpenSubKey returns null if the preset key does not exist yet.
-            RegistryKey tempKey = Registry.CurrentUser.OpenSubKey(subKey, true);
+            // CreateSubKey opens the preset key for writing, and creates it if it does not exist yet.
+            RegistryKey tempKey = Registry.CurrentUser.CreateSubKey(subKey);
             // The value name is fixed, so each call replaces the previous preset.
             tempKey.SetValue("GarteRo Border", border, RegistryValueKind.Binary);
             tempKey.Close();

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Microsoft.Win32;
 
 namespace ScriptPortal.Vegas
 {
@@ -99,16 +98,13 @@ namespace ScriptPortal.Vegas
     }
 
     /// <summary>
-    /// The installed video plug-ins. The host lists a border plug-in and keeps its preset key in
-    /// the current user's registry; the stand-in creates that key as it lists the plug-in.
+    /// The installed video plug-ins, among them a border plug-in.
     /// </summary>
     public class PlugIns : List<PlugInNode>
     {
         public PlugIns()
         {
-            PlugInNode border = new PlugInNode("Sony Border", new Guid("2003ffdf-25c8-46a8-ae35-3081d73755a9"));
-            Add(border);
-            Registry.CurrentUser.CreateSubKey("Software\\DXTransform\\Presets\\{" + border.ClassID + "}").Close();
+            Add(new PlugInNode("Sony Border", new Guid("2003ffdf-25c8-46a8-ae35-3081d73755a9")));
         }
 
         public PlugInNode GetChildByName(string name)

@@ -54,6 +54,9 @@ namespace VegasTools.Tests
             unused.VideoMotion.Keyframes[0].Bounds = new VideoMotionBounds(new VideoMotionVertex(5, 5), new VideoMotionVertex(9, 5), new VideoMotionVertex(9, 9), new VideoMotionVertex(5, 9));
             unused.Effects.Add(new Effect(vegas.PlugIns.GetChildByName("Sony Border")));
             Host.Effect("Sharpen", bound.Effects);
+            // The border plug-in has no preset key yet; writing the preset creates it.
+            Guid classID = vegas.PlugIns.GetChildByName("Sony Border").ClassID;
+            Registry.CurrentUser.DeleteSubKeyTree("Software\\DXTransform\\Presets\\{" + classID + "}", false);
             using (VideoWallForm form = Host.Form(vegas))
             {
                 form.btnLiveUpdate.Checked = false;
@@ -79,7 +82,6 @@ namespace VegasTools.Tests
             Assert.True(border.ApplyBeforePanCrop);
             Assert.Equal(2, bound.Effects.Count);
 
-            Guid classID = vegas.PlugIns.GetChildByName("Sony Border").ClassID;
             byte[] preset = (byte[])Registry.CurrentUser.OpenSubKey("Software\\DXTransform\\Presets\\{" + classID + "}").GetValue("GarteRo Border");
             byte[] expected = new byte[] { 2, 0, 0, 0 }
                 .Concat(new[] { 0.1f, 45f, 0f, 0f, 1f, 128 / 255f }.SelectMany(BitConverter.GetBytes)).ToArray();
