@@ -63,6 +63,16 @@ namespace VegasTools
         }
 
         /// <summary>
+        /// The frame is a control of the tile's parent, not of the tile, so it goes with the tile.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _transformFrame.Dispose();
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
         /// Puts an active frame back around the tile after the tile moved or changed size.
         /// </summary>
         public void AlignTransformFrame()

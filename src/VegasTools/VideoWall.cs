@@ -438,16 +438,19 @@ namespace VegasTools
 
             foreach (VideoWallChannel channel in tempArrayList)
             {
-                // The grid and the combo box are detached from a removed channel, so they do not
-                // keep editing it.
+                // The grid, the combo box and the key handling are detached from a removed channel,
+                // so they do not keep editing it.
                 if (_videoWallForm.pgVwChannelProperties.SelectedObject == channel)
                     _videoWallForm.pgVwChannelProperties.SelectedObject = null;
+                if (_selectedChannel == channel)
+                    _selectedChannel = null;
                 i = _channelList.IndexOf(channel);
                 _channelList.Remove(channel);
                 if (_videoWallForm.cbbChannels.SelectedItem == channel)
                     BindChannelComboBox(null);
                 channel.ChannelPanel.Deactivate();
                 _videoWall.Controls.Remove(channel.ChannelPanel);
+                channel.ChannelPanel.Dispose();
             }
 
             if (i <= _channelList.Count - 1)
@@ -789,6 +792,7 @@ namespace VegasTools
                 buttonPressed = confirmBuildPreset.ShowDialog();
                 if (buttonPressed == DialogResult.OK)
                     _videoWallForm.cbVwConfirmBuildingPreset.Checked = !confirmBuildPreset.cbVwConfirmBuildPreset.Checked;
+                confirmBuildPreset.Dispose();
             }
             if (buttonPressed == DialogResult.OK)
             {

@@ -133,6 +133,7 @@ namespace VegasTools {
 
         protected override void Dispose(bool disposing)
         {
+            _vegas.ProjectOpened -= new EventHandler( _vegas_ProjectOpened );
             if (disposing && (components != null))
             {
                 components.Dispose();
@@ -1661,24 +1662,27 @@ namespace VegasTools {
 		}
 
 		private void pnlNewChannelColor_Click( object sender, EventArgs e ) {
-			ColorDialog dlg = new ColorDialog();
-			if ( dlg.ShowDialog() == DialogResult.Cancel ) return;
-			pnlNewChannelColor.BackColor = dlg.Color;
+			using ( ColorDialog dlg = new ColorDialog() ) {
+				if ( dlg.ShowDialog() == DialogResult.Cancel ) return;
+				pnlNewChannelColor.BackColor = dlg.Color;
+			}
 		}
 
 		private void pnlGridLinesColor_Click( object sender, EventArgs e ) {
-			ColorDialog dlg = new ColorDialog();
-			if ( dlg.ShowDialog() == DialogResult.Cancel ) return;
-			pnlGridLinesColor.BackColor = dlg.Color;
-			_videowall.SetGridLinesColor( pnlGridLinesColor.BackColor );
+			using ( ColorDialog dlg = new ColorDialog() ) {
+				if ( dlg.ShowDialog() == DialogResult.Cancel ) return;
+				pnlGridLinesColor.BackColor = dlg.Color;
+				_videowall.SetGridLinesColor( pnlGridLinesColor.BackColor );
+			}
 		}
         
         private void pnlVideoWallBackColor_Click(object sender, EventArgs e)
         {
-			ColorDialog dlg = new ColorDialog();
-			if ( dlg.ShowDialog() == DialogResult.Cancel ) return;
-			pnlVideoWallBackColor.BackColor = dlg.Color;
-			_videowall.SetBackgroundColor( pnlVideoWallBackColor.BackColor );
+			using ( ColorDialog dlg = new ColorDialog() ) {
+				if ( dlg.ShowDialog() == DialogResult.Cancel ) return;
+				pnlVideoWallBackColor.BackColor = dlg.Color;
+				_videowall.SetBackgroundColor( pnlVideoWallBackColor.BackColor );
+			}
 		}
 
 		private void btnLiveUpdate_Click( object sender, EventArgs e ) {
@@ -1703,12 +1707,11 @@ namespace VegasTools {
 			// ValueChanged and recomputing back in a loop; only the box the user is editing drives
 			// the other.
 			if ( sender.Equals( nudVwHorPx ) && nudVwHorPx.Focused ) {
-				// The float result is cast straight to decimal; a value above the control maximum
-				// of 9999 throws.
-				nudVwVerPx.Value = (decimal)( (float)nudVwHorPx.Value / AspectRatio );
+				// The float result is cast to decimal and kept within the control maximum of 9999.
+				nudVwVerPx.Value = Math.Min( nudVwVerPx.Maximum, (decimal)( (float)nudVwHorPx.Value / AspectRatio ) );
 			} else {
 				if ( sender.Equals( nudVwVerPx ) && nudVwVerPx.Focused ) {
-					nudVwHorPx.Value = (decimal)( (float)nudVwVerPx.Value * AspectRatio );
+					nudVwHorPx.Value = Math.Min( nudVwHorPx.Maximum, (decimal)( (float)nudVwVerPx.Value * AspectRatio ) );
 				}
 			}
 		}
@@ -1740,7 +1743,7 @@ namespace VegasTools {
             // drop-down branch.
             if (e.State == (DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.White), new Rectangle(e.Bounds.X + 1, e.Bounds.Y, e.Bounds.Width - 2, e.Bounds.Height - 3));
+                e.Graphics.FillRectangle(Brushes.White, new Rectangle(e.Bounds.X + 1, e.Bounds.Y, e.Bounds.Width - 2, e.Bounds.Height - 3));
                 e.Graphics.DrawImage(img, imgRectangle);
                 e.DrawFocusRectangle();
                 return;
@@ -1749,16 +1752,18 @@ namespace VegasTools {
             // ComboBoxEdit marks the closed box's edit area: only the preset name is drawn there,
             // never the thumbnail.
             if (e.State == (DrawItemState.ComboBoxEdit | DrawItemState.NoAccelerator | DrawItemState.NoFocusRect))
-                e.Graphics.DrawString(item[0].ToString(), new Font("Microsoft Sans Serif", 8), new SolidBrush(Color.Black), new Point(2, 3));
+                using (Font font = new Font("Microsoft Sans Serif", 8))
+                    e.Graphics.DrawString(item[0].ToString(), font, Brushes.Black, new Point(2, 3));
             else if (e.State == (DrawItemState.ComboBoxEdit | DrawItemState.Focus | DrawItemState.NoAccelerator | DrawItemState.NoFocusRect | DrawItemState.Selected))
             {
                 Rectangle recto = new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Width, e.Bounds.Height);
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromName("MenuHighlight")), recto);
-                e.Graphics.DrawString(item[0].ToString(), new Font("Microsoft Sans Serif", 8), new SolidBrush(Color.White), new Point(2, 3));
+                e.Graphics.FillRectangle(SystemBrushes.MenuHighlight, recto);
+                using (Font font = new Font("Microsoft Sans Serif", 8))
+                    e.Graphics.DrawString(item[0].ToString(), font, Brushes.White, new Point(2, 3));
             }
             else
             {
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromName("MenuHighlight")), new Rectangle(e.Bounds.X + 1, e.Bounds.Y, e.Bounds.Width - 2, e.Bounds.Height - 3));
+                e.Graphics.FillRectangle(SystemBrushes.MenuHighlight, new Rectangle(e.Bounds.X + 1, e.Bounds.Y, e.Bounds.Width - 2, e.Bounds.Height - 3));
                 e.Graphics.DrawImage(img, imgRectangle);
                 e.DrawFocusRectangle();
             }
