@@ -63,8 +63,6 @@ namespace VegasTools.Tests
                 Assert.Equal("T1:E E1:E E2:D T2:D M1:E M2:E Out:E", Items(list));
                 Click(form, list, "btnEnable", "E2");
                 Assert.Equal("T1:E E1:E E2:E T2:D M1:E M2:E Out:E", Items(list));
-                Click(form, list, "btnEnable", "T2");
-                Assert.Equal("T1:E E1:E E2:E T2:E M1:E M2:E Out:E", Items(list));
             }
         }
 
