@@ -96,37 +96,36 @@ namespace VegasTools
 
         /// <summary>
         /// Fits the wall into Panel1 at the project's display aspect ratio. It leaves a 30 px strip
-        /// at the top and a 15 px margin. Despite their names, panelHeight holds the width and
-        /// panelWidth holds the height. Example with a ratio of 1.778 and a container of 800 x
-        /// (530-30): the width is 785 and the height is 785/1.778 = 442, which fits within 485.
-        /// Left = (800-785)/2 = 7 and Top = (500-442)/2 + 30 = 59.
+        /// at the top for the tool strip and a 15 px margin. Example with a ratio of 1.778 and a
+        /// container of 800 x (530-30): the width is 785 and the height is 785/1.778 = 442, which
+        /// fits within 485. Left = (800-785)/2 = 7 and Top = (500-442)/2 + 30 = 59.
         /// </summary>
         public void ResizeVideoWall()
         {
             float previewDisplayRatio = GetPreviewDisplayRatio();
 
-            int stuffPanelHeight = 30;
+            int toolStripHeight = 30;
             // Size rather than Width and Height: Mono's splitter panel reports those as 0 until it is
             // shown.
-            int containerHeight = _container.Panel1.Size.Height - stuffPanelHeight;
+            int containerHeight = _container.Panel1.Size.Height - toolStripHeight;
             int containerWidth = _container.Panel1.Size.Width;
             int margin = 15;
-            float panelHeight = containerWidth - margin;
-            float panelWidth = panelHeight / previewDisplayRatio;
+            float panelWidth = containerWidth - margin;
+            float panelHeight = panelWidth / previewDisplayRatio;
             // If the height derived from the width does not fit, the height is clamped instead and
             // the width is recomputed from the ratio.
-            if (panelWidth > (containerHeight - margin))
+            if (panelHeight > (containerHeight - margin))
             {
-                panelWidth = (containerHeight - margin);
-                panelHeight = panelWidth * previewDisplayRatio;
+                panelHeight = (containerHeight - margin);
+                panelWidth = panelHeight * previewDisplayRatio;
             }
-            float width = (int)Math.Round(panelHeight);
-            float height = (int)Math.Round(panelWidth);
+            float width = (int)Math.Round(panelWidth);
+            float height = (int)Math.Round(panelHeight);
             _videoWall.Size = new Size((int)width, (int)height);
             Size = _videoWall.Size;
             _videoWall.Left = ((int)(containerWidth - width)) / 2;
             _videoWall.Top = ((int)(containerHeight - height)) / 2;
-            _videoWall.Top += stuffPanelHeight;
+            _videoWall.Top += toolStripHeight;
 
             // Every tile must be rescaled after the wall changes size, so the on-screen positions
             // stay in proportion to the project coordinates.
