@@ -995,8 +995,7 @@ namespace VegasTools
 
         /// <summary>
         /// Keys are handled only while the hidden focus button has focus. This keeps Delete and +
-        /// from being taken away from the property grid or the combo box. 256/260 are WM_KEYDOWN
-        /// and WM_SYSKEYDOWN, and 257/261 are the matching key-up messages.
+        /// from being taken away from the property grid or the combo box.
         /// </summary>
         internal void ProcessKey(KeyEventArgs e, Message m)
         {
@@ -1005,7 +1004,7 @@ namespace VegasTools
 
             if (_selectedChannel != null)
             {
-                if (m.Msg == 256 | m.Msg == 260)
+                if (m.Msg == Win32.WM_KEYDOWN | m.Msg == Win32.WM_SYSKEYDOWN)
                 {
                     switch (e.KeyCode)
                     {
@@ -1020,7 +1019,7 @@ namespace VegasTools
                             break;
                     }
                 }
-                else if (m.Msg == 257 | m.Msg == 261)
+                else if (m.Msg == Win32.WM_KEYUP | m.Msg == Win32.WM_SYSKEYUP)
                 {
                     if (e.KeyCode == Keys.Delete)
                         return;

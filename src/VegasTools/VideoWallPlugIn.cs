@@ -90,7 +90,7 @@ namespace VegasTools
         {
             // WM_CHAR, WM_SYSCHAR and WM_IME_CHAR carry characters, not virtual keys, so they skip
             // the handler and go straight to the base.
-            if (!((m.Msg == 0x0102) || (m.Msg == 0x0106) || (m.Msg == 0x0286)))
+            if (!((m.Msg == Win32.WM_CHAR) || (m.Msg == Win32.WM_SYSCHAR) || (m.Msg == Win32.WM_IME_CHAR)))
             {
                 // WParam holds the virtual key, and the current modifier state is OR-ed in so the
                 // handler sees combinations such as Ctrl+key.
@@ -98,7 +98,7 @@ namespace VegasTools
 
                 // The handler is called only for WM_KEYDOWN, WM_SYSKEYDOWN, WM_KEYUP and
                 // WM_SYSKEYUP. Other messages keep Handled false and reach the base.
-                if ((m.Msg == 0x0100) || (m.Msg == 0x0104) || (m.Msg == 0x0101) || (m.Msg == 0x0105))
+                if ((m.Msg == Win32.WM_KEYDOWN) || (m.Msg == Win32.WM_SYSKEYDOWN) || (m.Msg == Win32.WM_KEYUP) || (m.Msg == Win32.WM_SYSKEYUP))
                     ke.Handled = _keyHandler(ke, m);
                 // Returning true stops the key here, so the host never processes it.
                 if (ke.Handled)
