@@ -117,10 +117,10 @@ public class Settings
 		// The decimal is written with the current culture's separator, and LoadDecimal parses with
 		// the current culture too. A value saved as "1,5" under one culture may not read back
 		// under another, and then the default is used.
-		RegistryHelper.SaveSetting(company,product, "NewChannelBorderSize", ((decimal)_newChannelBorderSize).ToString());
+		RegistryHelper.SaveSetting(company,product, "NewChannelBorderSize", _newChannelBorderSize.ToString());
 		RegistryHelper.SaveSetting(company,product, "NewChannelBorderColor", ColorTranslator.ToHtml(_newChannelBorderColor));
 		RegistryHelper.SaveSetting(company,product, "NewChannelBorderAlpha", _newChannelBorderAlpha.ToString());
-		RegistryHelper.SaveSetting(company,product, "NewChannelBorderBevelAngle", ((decimal)_newChannelBorderBevelAngle).ToString());
+		RegistryHelper.SaveSetting(company,product, "NewChannelBorderBevelAngle", _newChannelBorderBevelAngle.ToString());
 		SaveBool("LockAspectRatio", _lockAspectRatio);
 		RegistryHelper.SaveSetting(company,product, "SaveFolder", _saveFolder);
 		SaveBool("LiveUpdate", _doLiveUpdate);
@@ -148,7 +148,7 @@ public class Settings
 			string regValue = RegistryHelper.GetSetting(company, product, key, "");
 			try
 			{
-				result = Convert.ChangeType(Enum.Parse(type,regValue),type);
+				result = Enum.Parse(type,regValue);
 			}
 			catch
 			{

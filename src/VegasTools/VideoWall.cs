@@ -298,7 +298,7 @@ namespace VegasTools
         /// </summary>
         internal void AddChannel(VideoWallChannelProperties channelProperties)
         {
-            Size projectSize = new Size((int)_vegas.Project.Video.Width, (int)_vegas.Project.Video.Height);
+            Size projectSize = new Size(_vegas.Project.Video.Width, _vegas.Project.Video.Height);
             Size size = channelProperties.Size;
 
 
@@ -381,7 +381,7 @@ namespace VegasTools
         /// </summary>
         internal void AddSavedChannel(VideoWallChannelProperties channelProperties)
         {
-            VideoWallChannel channel = new VideoWallChannel(new Size((int)_vegas.Project.Video.Width, (int)_vegas.Project.Video.Height));
+            VideoWallChannel channel = new VideoWallChannel(new Size(_vegas.Project.Video.Width, _vegas.Project.Video.Height));
             channel.ChannelPanel.Size = new Size(0, 0);
             channel.ChannelPanel.Location = new Point(0, 0);
             channel.ChannelPanel.BackColor = _videoWallForm.pnlNewChannelColor.BackColor;
@@ -705,7 +705,7 @@ namespace VegasTools
                 _pgInitialized = true;
                 return;
             }
-            Control control = (Control)propertyGrid.Controls[2];
+            Control control = propertyGrid.Controls[2];
 
             control.GetType().GetField("labelWidth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .SetValue(control, labelWidth);
@@ -717,9 +717,8 @@ namespace VegasTools
             Control view = MonoPropertyGridView(propertyGrid);
             if (view != null)
                 return (int)Math.Round((double)MonoSplitterPercent(view).GetValue(view) * view.Width);
-            Control control = (Control)propertyGrid.Controls[2];
-            int labelWidth = (int)control.GetType().GetField("labelWidth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
-            return labelWidth;
+            Control control = propertyGrid.Controls[2];
+            return (int)control.GetType().GetField("labelWidth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(control);
         }
 
         /// <summary>

@@ -1586,20 +1586,20 @@ namespace VegasTools {
             // New-channel defaults are half the project frame, centred: for 1920 x 1080 that is
             // 960 x 540 at left 480, top 270. These are recomputed from the project every time,
             // not restored from settings.
-            nudVwHorPx.Value  = (decimal)Math.Round( (double)_vegas.Project.Video.Width  / (double)2 );
-			nudVwVerPx.Value  = (decimal)Math.Round( (double)_vegas.Project.Video.Height / (double)2 );
+            nudVwHorPx.Value  = (decimal)Math.Round( (double)_vegas.Project.Video.Width  / 2 );
+			nudVwVerPx.Value  = (decimal)Math.Round( (double)_vegas.Project.Video.Height / 2 );
             // Size must be set first because the offset is derived from it; fractional halves from
             // odd sizes are rounded by the control to its zero decimal places.
-            nudVwLocationLeft.Value = (decimal)(_vegas.Project.Video.Width - (float)nudVwHorPx.Value) / new decimal( 2 );
-            nudVwLocationTop.Value = (decimal)(_vegas.Project.Video.Height - (float)nudVwVerPx.Value) / new decimal( 2 );
+            nudVwLocationLeft.Value = (decimal)(_vegas.Project.Video.Width - (float)nudVwHorPx.Value) / 2;
+            nudVwLocationTop.Value = (decimal)(_vegas.Project.Video.Height - (float)nudVwVerPx.Value) / 2;
 
             btnLockAspectRatio.Checked = _settings.LockAspectRatio;
 			btnVwShowGrid.Checked = _settings.ShowGrid;
 			btnVwSnapToGrid.Checked = _settings.SnapToGrid;
 			// A stored spacing outside the control range (1 to 50 horizontal, 1 to 100 vertical)
 			// makes this assignment throw.
-			nudVwHGridInterval.Value = (decimal)_settings.GridHSpacing;
-			nudVwVGridInterval.Value= (decimal)_settings.GridVSpacing;
+			nudVwHGridInterval.Value = _settings.GridHSpacing;
+			nudVwVGridInterval.Value= _settings.GridVSpacing;
 			pnlGridLinesColor.BackColor = _settings.GridLinesColor;
             cbVwShowChannelInfo.Checked = _settings.ShowChannelInfo;
             pnlVideoWallBackColor.BackColor = _settings.VideoWallBackColor;
@@ -1810,8 +1810,8 @@ namespace VegasTools {
                     cbbVwPresetBorderType.SelectedItem = BorderType.Solid.ToString();
                     nudVwPresetBorderSize.Value = (decimal)0.01;
                     pnlVwPresetBorderColor.BackColor = System.Drawing.Color.Black;
-                    nudVwPresetBorderAlpha.Value = (decimal)255;
-                    nudVwPresetBorderBevelAngle.Value = (decimal)325;
+                    nudVwPresetBorderAlpha.Value = 255;
+                    nudVwPresetBorderBevelAngle.Value = 325;
                     break;
                 case "Full Width Rows":
                     _currentPreset = "fullwidthrows";
@@ -1827,8 +1827,8 @@ namespace VegasTools {
                     cbbVwPresetBorderType.SelectedItem = BorderType.Solid.ToString();
                     nudVwPresetBorderSize.Value = (decimal)0.01;
                     pnlVwPresetBorderColor.BackColor = System.Drawing.Color.Black;
-                    nudVwPresetBorderAlpha.Value = (decimal)255;
-                    nudVwPresetBorderBevelAngle.Value = (decimal)325;
+                    nudVwPresetBorderAlpha.Value = 255;
+                    nudVwPresetBorderBevelAngle.Value = 325;
                     break;
                 case "Full Height Columns":
                     _currentPreset = "fullheightcolumns";
@@ -1840,8 +1840,8 @@ namespace VegasTools {
                     cbbVwPresetBorderType.SelectedItem = BorderType.Solid.ToString();
                     nudVwPresetBorderSize.Value = (decimal)0.01;
                     pnlVwPresetBorderColor.BackColor = System.Drawing.Color.Black;
-                    nudVwPresetBorderAlpha.Value = (decimal)255;
-                    nudVwPresetBorderBevelAngle.Value = (decimal)325;
+                    nudVwPresetBorderAlpha.Value = 255;
+                    nudVwPresetBorderBevelAngle.Value = 325;
                     break;
                 case "Picture In Picture":
                     _currentPreset = "pip";
@@ -1860,8 +1860,8 @@ namespace VegasTools {
                     cbbVwPresetBorderType.SelectedItem = BorderType.Solid.ToString();
                     nudVwPresetBorderSize.Value = (decimal)0.01;
                     pnlVwPresetBorderColor.BackColor = System.Drawing.Color.Black;
-                    nudVwPresetBorderAlpha.Value = (decimal)255;
-                    nudVwPresetBorderBevelAngle.Value = (decimal)325;
+                    nudVwPresetBorderAlpha.Value = 255;
+                    nudVwPresetBorderBevelAngle.Value = 325;
                     break;
                 case "Large PIP":
                     _currentPreset = "largepip";
@@ -1878,8 +1878,8 @@ namespace VegasTools {
                     cbbVwPresetBorderType.SelectedItem = BorderType.Blurred.ToString();
                     nudVwPresetBorderSize.Value = (decimal)0.05;
                     pnlVwPresetBorderColor.BackColor = System.Drawing.Color.Black;
-                    nudVwPresetBorderAlpha.Value = (decimal)255;
-                    nudVwPresetBorderBevelAngle.Value = (decimal)325;
+                    nudVwPresetBorderAlpha.Value = 255;
+                    nudVwPresetBorderBevelAngle.Value = 325;
                     break;
                 case "Dallas":
                     _currentPreset = "dallas";
@@ -1887,8 +1887,8 @@ namespace VegasTools {
                     cbbVwPresetBorderType.SelectedItem = BorderType.Solid.ToString();
                     nudVwPresetBorderSize.Value = (decimal)0.05;
                     pnlVwPresetBorderColor.BackColor = System.Drawing.Color.Black;
-                    nudVwPresetBorderAlpha.Value = (decimal)255;
-                    nudVwPresetBorderBevelAngle.Value = (decimal)325;
+                    nudVwPresetBorderAlpha.Value = 255;
+                    nudVwPresetBorderBevelAngle.Value = 325;
                     break;
             }
 
@@ -1945,7 +1945,7 @@ namespace VegasTools {
 					break;
 				case "preset_pip":
 					if ( cbbVwPresets1.SelectedItem != null )
-						_settings.PresetPIPPosition = (string)cbbVwPresets1.SelectedItem.ToString();
+						_settings.PresetPIPPosition = cbbVwPresets1.SelectedItem.ToString();
 					break;
 			}
 		}

@@ -316,8 +316,8 @@ namespace VegasTools
         {
             // Determine portion width and height
 
-            int portionWidth = (int)videowall.Vegas.Project.Video.Width;
-            int portionHeight = (int)videowall.Vegas.Project.Video.Height;
+            int portionWidth = videowall.Vegas.Project.Video.Width;
+            int portionHeight = videowall.Vegas.Project.Video.Height;
             int edge = (int)Math.Round((double)videowall.Vegas.Project.Video.Height / (double)rows);
             int rowDelta = edge - portionHeight;
 
@@ -347,8 +347,8 @@ namespace VegasTools
         {
             // Determine portion width and height
 
-            int portionWidth = (int)videowall.Vegas.Project.Video.Width;
-            int portionHeight = (int)videowall.Vegas.Project.Video.Height;
+            int portionWidth = videowall.Vegas.Project.Video.Width;
+            int portionHeight = videowall.Vegas.Project.Video.Height;
             int edge = (int)Math.Round((double)videowall.Vegas.Project.Video.Width / (double)columns);
             int colDelta = edge - portionWidth;
 
