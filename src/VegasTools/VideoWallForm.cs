@@ -1702,16 +1702,16 @@ namespace VegasTools {
 
 			// Width over height, e.g. 1920 x 1080 gives about 1.778, so a width of 960 yields a
 			// height of 540. A project height of zero gives an infinite ratio.
-			float AspectRatio = (float)_vegas.Project.Video.Width / (float)_vegas.Project.Video.Height;
+			float aspectRatio = (float)_vegas.Project.Video.Width / (float)_vegas.Project.Video.Height;
 			// The Focused check keeps the programmatic update of the other box from raising
 			// ValueChanged and recomputing back in a loop; only the box the user is editing drives
 			// the other.
 			if ( sender.Equals( nudVwHorPx ) && nudVwHorPx.Focused ) {
 				// The float result is cast to decimal and kept within the control maximum of 9999.
-				nudVwVerPx.Value = Math.Min( nudVwVerPx.Maximum, (decimal)( (float)nudVwHorPx.Value / AspectRatio ) );
+				nudVwVerPx.Value = Math.Min( nudVwVerPx.Maximum, (decimal)( (float)nudVwHorPx.Value / aspectRatio ) );
 			} else {
 				if ( sender.Equals( nudVwVerPx ) && nudVwVerPx.Focused ) {
-					nudVwHorPx.Value = Math.Min( nudVwHorPx.Maximum, (decimal)( (float)nudVwVerPx.Value * AspectRatio ) );
+					nudVwHorPx.Value = Math.Min( nudVwHorPx.Maximum, (decimal)( (float)nudVwVerPx.Value * aspectRatio ) );
 				}
 			}
 		}
@@ -1962,13 +1962,13 @@ namespace VegasTools {
             // Clearing the items or assigning an unknown item leaves index -1; skipping then
             // avoids a null SelectedItem.
             if (cbbVwBorderType.SelectedIndex < 0) return;
-            string BorderType = cbbVwBorderType.SelectedItem.ToString();
+            string borderType = cbbVwBorderType.SelectedItem.ToString();
             // Colour applies only to Beveled and Solid, bevel angle only to Beveled, alpha only to
             // Solid; the preset tab applies the same rules.
-            pnlVwBorderColor.Enabled = (BorderType != "None" && BorderType != "Blurred");
-            nudVwBorderSize.Enabled = (BorderType != "None");
-            nudVwBorderBevelAngle.Enabled = (BorderType == "Beveled");
-            nudVwBorderAlpha.Enabled = (BorderType == "Solid");
+            pnlVwBorderColor.Enabled = (borderType != "None" && borderType != "Blurred");
+            nudVwBorderSize.Enabled = (borderType != "None");
+            nudVwBorderBevelAngle.Enabled = (borderType == "Beveled");
+            nudVwBorderAlpha.Enabled = (borderType == "Solid");
         }
 
         private void btnVwLoadDefaultSettings_Click(object sender, EventArgs e)
